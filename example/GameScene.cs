@@ -90,6 +90,7 @@ public static class GameScene
         points.Music = new GameObject("MusicButton").AddComponent<Image>();
         points.Mute = new GameObject("MuteButton").AddComponent<Image>();
         points.musicPlayer = new GameObject("MusicPlayer").AddComponent<AudioSource>();
+        points.musicPlayer.Play(); // Play On Awake, as set in the Inspector
         points.green = new Color(0.2f, 0.8f, 0.2f, 1f);
         points.orange = new Color(1f, 0.6f, 0f, 1f);
         points.bronze = new Color(0.8f, 0.5f, 0.2f, 1f);

@@ -167,7 +167,7 @@ public class GameTests
     }
 
     [Fact]
-    public void HintCostsFiftyAndRevealsALetterNotYetRightOnItsSlotForGood()
+    public void HintCostsFiftyAndRevealsALetterNeitherRightNorRevealedOnItsSlotForGood()
     {
         Play("ad", "ad");
         Spell(2);
@@ -178,6 +178,8 @@ public class GameTests
         Assert.Equal("M", Slot(2).GetChild(1).GetChild(0).GetComponent<Text>().text);
         Assert.Equal("A", Slot(3).GetChild(1).GetChild(0).GetComponent<Text>().text);
         Assert.Equal(1, Slot(0).childCount);
+        Play("ad", "ad", "ad", "hint", "buy", "hint", "buy", "hint", "buy");
+        Assert.Equal(new[] { 0, 1, 2, 3 }, PlayerPrefsX.GetIntArray("10").OrderBy(i => i));
     }
 
     [Fact]
@@ -193,11 +195,13 @@ public class GameTests
     [Fact]
     public void RightLetterTakenBackCanBeRevealedAgainUnlessAHintRevealedIt()
     {
-        Play("ad", "ad", "ad");
+        Play("ad", "ad", "ad", "ad");
         Spell(3);
-        Play("hint", "buy", "b " + game.harfler.IndexOf("A"), "w 3", "w 0");
-        Play("hint", "buy", "hint", "buy");
-        Assert.Equal(new[] { 3, 0 }, PlayerPrefsX.GetIntArray("10"));
+        Play("w 0", "hint", "buy", "hint", "buy");
+        Assert.Equal(new[] { 0, 3 }, PlayerPrefsX.GetIntArray("10").OrderBy(i => i));
+        Play("b " + game.harfler.IndexOf("E"), "b " + game.harfler.IndexOf("A"));
+        Play("w " + PlayerPrefsX.GetIntArray("10")[0], "w 1", "hint", "buy", "hint", "buy");
+        Assert.Equal(new[] { 0, 1, 3 }, PlayerPrefsX.GetIntArray("10").OrderBy(i => i));
     }
 
     [Fact]
