@@ -106,7 +106,7 @@ public class GameEngine : MonoBehaviour
     }
     void Update()
     {
-        if (Input.GetKeyDown("x"))
+        if (Application.isEditor && Input.GetKeyDown("x"))
         {
             PlayerPrefs.DeleteAll();
         }
@@ -479,6 +479,10 @@ public class GameEngine : MonoBehaviour
             asd = PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString());
             for (int i = 0; i < asd.Length; i++)
             {
+                if (WordVisual[asd[i]].transform.childCount > 1)
+                {
+                    continue;
+                }
                 GameObject agh = Instantiate(HelperLetter, WordVisual[asd[i]].transform.position, Quaternion.identity) as GameObject;
                 agh.transform.parent = WordVisual[asd[i]].transform;
                 agh.transform.localScale = new Vector3(1, 1, 1);

@@ -385,6 +385,12 @@ namespace UnityEngine
 
     public static class Application
     {
+        // The stand-in runs the game as a player build, never in the editor.
+        public static bool isEditor
+        {
+            get { return false; }
+        }
+
         public static void OpenURL(string url)
         {
             Console.WriteLine("[link] " + url);

@@ -172,6 +172,7 @@ public class GameTests
         Play("ad", "ad");
         Spell(2);
         Play("hint", "buy", "hint", "buy");
+        Assert.All(new[] { 2, 3 }, i => Assert.Equal(2, Slot(i).childCount));
         Assert.Equal("0", Points.totalpuan.text);
         Assert.Equal(new[] { 2, 3 }, PlayerPrefsX.GetIntArray("10").OrderBy(i => i));
         Start();
@@ -272,14 +273,14 @@ public class GameTests
     }
 
     [Fact]
-    public void XClearsProgressAndPoints()
+    public void XKeepsProgressAndPointsOutsideTheEditor()
     {
         Play("menu");
         Spell(4);
         Play("x");
-        Assert.Equal(0, PlayerPrefs.GetInt("kelime"));
-        Assert.Equal(0, PlayerPrefs.GetInt("pts"));
+        Assert.Equal(1, PlayerPrefs.GetInt("kelime"));
+        Assert.Equal(100, PlayerPrefs.GetInt("pts"));
         Start();
-        Assert.Equal("ELMA", game.Word);
+        Assert.Equal("KEDİ", game.Word);
     }
 }
