@@ -10,7 +10,7 @@ using UnityEngine.Events;
 
 public class GameEngine : MonoBehaviour
 {
-    private string st = "ABCÇDEFGĞHIİJKLMNOÖPRSŞTUÜVYZ";
+    private string alphabet = "ABCÇDEFGĞHIİJKLMNOÖPRSŞTUÜVYZ";
     public string Word;
     public List<string> keyword;
     public List<string> plyword;
@@ -45,7 +45,7 @@ public class GameEngine : MonoBehaviour
 
     void Start()
     {
-        st = "ABCÇDEFGĞHIİJKLMNOÖPRSŞTUÜVYZ";
+        alphabet = "ABCÇDEFGĞHIİJKLMNOÖPRSŞTUÜVYZ";
         WordsVisual = new GameObject[WordsLayer.transform.childCount];
         for (int i = 0; i < WordsLayer.transform.childCount; i++)
         {
@@ -207,11 +207,11 @@ public class GameEngine : MonoBehaviour
         }
         if (PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length > 0)
         {
-            int[] asd = new int[PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length];
-            asd = PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString());
-            for (int i = 0; i < asd.Length; i++)
+            int[] hints = new int[PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length];
+            hints = PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString());
+            for (int i = 0; i < hints.Length; i++)
             {
-                secilecekler.Remove(asd[i]);
+                secilecekler.Remove(hints[i]);
             }
         }
         harfler = new List<string>();
@@ -223,7 +223,7 @@ public class GameEngine : MonoBehaviour
             }
             else
             {
-                harfler.Add((st[UnityEngine.Random.Range(0, st.Length)]).ToString());
+                harfler.Add((alphabet[UnityEngine.Random.Range(0, alphabet.Length)]).ToString());
             }
         }
         RandomizeKelimeler();
@@ -248,42 +248,42 @@ public class GameEngine : MonoBehaviour
             WordsVisual[i].gameObject.GetComponent<Harf>().mys.text = harfler[i];
             WordsVisual[i].gameObject.GetComponent<Button>().enabled = true;
         }
-        createEmtpyWord();
+        createEmptyWord();
     }
-    void createEmtpyWord()
+    void createEmptyWord()
     {
         if (Word.Length % 2 == 1)
         {
-            int sahte = (Word.Length + 1) / 2;
-            print(sahte);
+            int middle = (Word.Length + 1) / 2;
+            print(middle);
             for (int i = 1; i < Word.Length + 1; i++)
             {
-                GameObject temp = Instantiate(EmptyLetter, LayerWord.position, Quaternion.identity) as GameObject;
-                temp.transform.parent = LayerWord.transform;
-                temp.transform.localScale = new Vector3(1, 1, 1);
-                temp.transform.localPosition = new Vector3((i - sahte) * 65, 0, 0);
-                WordVisual.Add(temp);
-                temp.GetComponent<Harf>().id = i - 1;
+                GameObject slot = Instantiate(EmptyLetter, LayerWord.position, Quaternion.identity) as GameObject;
+                slot.transform.parent = LayerWord.transform;
+                slot.transform.localScale = new Vector3(1, 1, 1);
+                slot.transform.localPosition = new Vector3((i - middle) * 65, 0, 0);
+                WordVisual.Add(slot);
+                slot.GetComponent<Harf>().id = i - 1;
             }
         }
         else
         {
-            float sahte = (((Word.Length + 1) * 1f) / 2f);
-            print(sahte);
+            float middle = (((Word.Length + 1) * 1f) / 2f);
+            print(middle);
             for (int i = 1; i < Word.Length + 1; i++)
             {
-                GameObject temp = Instantiate(EmptyLetter, LayerWord.position, Quaternion.identity) as GameObject;
-                temp.transform.parent = LayerWord.transform;
-                temp.transform.localScale = new Vector3(1, 1, 1);
-                temp.transform.localPosition = new Vector3(((i * 1f) - sahte) * 65, 0, 0);
-                WordVisual.Add(temp);
-                temp.GetComponent<Harf>().id = i - 1;
+                GameObject slot = Instantiate(EmptyLetter, LayerWord.position, Quaternion.identity) as GameObject;
+                slot.transform.parent = LayerWord.transform;
+                slot.transform.localScale = new Vector3(1, 1, 1);
+                slot.transform.localPosition = new Vector3(((i * 1f) - middle) * 65, 0, 0);
+                WordVisual.Add(slot);
+                slot.GetComponent<Harf>().id = i - 1;
             }
         }
-        float asad = Word.Length - 7;
-        if (asad > 0)
+        float extraLetters = Word.Length - 7;
+        if (extraLetters > 0)
         {
-            float s = 1 - asad * 0.07f;
+            float s = 1 - extraLetters * 0.07f;
             LayerWord.transform.localScale = new Vector3(s, s, s);
         }
         CheckForHelps();
@@ -295,13 +295,13 @@ public class GameEngine : MonoBehaviour
             if (pressed < keyword.Count)
             {
                 pressed++;
-                string ss = harfler[id];
+                string letter = harfler[id];
                 harfler[id] = null;
                 WordsVisual[id].gameObject.GetComponent<Button>().enabled = false;
                 WordsVisual[id].gameObject.GetComponent<Harf>().mys.text = string.Empty;
                 WordsVisual[id].GetComponent<Image>().sprite = emtpy_sp;
                 GetComponent<AudioSource>().PlayOneShot(click);
-                putfirstinword(ss);
+                putfirstinword(letter);
                 print("yukarı");
             }
             else
@@ -314,7 +314,7 @@ public class GameEngine : MonoBehaviour
             if (pressed >= 0)
             {
                 pressed--;
-                string ss = plyword[id];
+                string letter = plyword[id];
                 plyword[id] = null;
                 WordVisual[id].gameObject.GetComponent<Button>().enabled = false;
                 WordVisual[id].gameObject.GetComponent<Harf>().mys.text = string.Empty;
@@ -324,8 +324,8 @@ public class GameEngine : MonoBehaviour
                     WordVisual[id].transform.GetChild(1).transform.localPosition = Vector3.zero;
                 }
                 GetComponent<AudioSource>().PlayOneShot(clickback);
-                putfirstinbox(ss);
-                if (ss == keyword[id])
+                putfirstinbox(letter);
+                if (letter == keyword[id])
                 {
                     print("h");
                     if (ipucu.Length > 0)
@@ -411,9 +411,9 @@ public class GameEngine : MonoBehaviour
             }
             if (i == keyword.Count - 1 && keyword[i] == plyword[i])
             {
-                for (int ds = 0; ds < WordVisual.Count; ds++)
+                for (int j = 0; j < WordVisual.Count; j++)
                 {
-                    Destroy(WordVisual[ds]);
+                    Destroy(WordVisual[j]);
                 }
                 WordVisual = new List<GameObject>();
                 kelime++;
@@ -445,23 +445,23 @@ public class GameEngine : MonoBehaviour
 
             if (PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length > 0)
             {
-                int[] asd = new int[PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length + 1];
+                int[] hints = new int[PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length + 1];
                 for (int i = 0; i < PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length; i++)
                 {
-                    asd[i] = PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString())[i];
+                    hints[i] = PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString())[i];
                 }
-                int rr = secilecekler[UnityEngine.Random.Range(0, secilecekler.Count)];
-                secilecekler.Remove(rr);
-                asd[asd.Length - 1] = rr;
-                PlayerPrefsX.SetIntArray(stage.ToString() + kelime.ToString(), asd);
+                int picked = secilecekler[UnityEngine.Random.Range(0, secilecekler.Count)];
+                secilecekler.Remove(picked);
+                hints[hints.Length - 1] = picked;
+                PlayerPrefsX.SetIntArray(stage.ToString() + kelime.ToString(), hints);
             }
             else
             {
-                int[] asd = new int[1];
-                int rr = secilecekler[UnityEngine.Random.Range(0, secilecekler.Count)];
-                secilecekler.Remove(rr);
-                asd[asd.Length - 1] = rr;
-                PlayerPrefsX.SetIntArray(stage.ToString() + kelime.ToString(), asd);
+                int[] hints = new int[1];
+                int picked = secilecekler[UnityEngine.Random.Range(0, secilecekler.Count)];
+                secilecekler.Remove(picked);
+                hints[hints.Length - 1] = picked;
+                PlayerPrefsX.SetIntArray(stage.ToString() + kelime.ToString(), hints);
             }
         }
 
@@ -475,18 +475,18 @@ public class GameEngine : MonoBehaviour
         ipucu = PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString());
         if (PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length > 0)
         {
-            int[] asd = new int[PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length];
-            asd = PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString());
-            for (int i = 0; i < asd.Length; i++)
+            int[] hints = new int[PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length];
+            hints = PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString());
+            for (int i = 0; i < hints.Length; i++)
             {
-                if (WordVisual[asd[i]].transform.childCount > 1)
+                if (WordVisual[hints[i]].transform.childCount > 1)
                 {
                     continue;
                 }
-                GameObject agh = Instantiate(HelperLetter, WordVisual[asd[i]].transform.position, Quaternion.identity) as GameObject;
-                agh.transform.parent = WordVisual[asd[i]].transform;
-                agh.transform.localScale = new Vector3(1, 1, 1);
-                agh.transform.GetChild(0).gameObject.GetComponent<Text>().text = keyword[asd[i]];
+                GameObject helper = Instantiate(HelperLetter, WordVisual[hints[i]].transform.position, Quaternion.identity) as GameObject;
+                helper.transform.parent = WordVisual[hints[i]].transform;
+                helper.transform.localScale = new Vector3(1, 1, 1);
+                helper.transform.GetChild(0).gameObject.GetComponent<Text>().text = keyword[hints[i]];
             }
         }
     }
