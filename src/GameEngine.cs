@@ -207,8 +207,7 @@ public class GameEngine : MonoBehaviour
         }
         if (PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length > 0)
         {
-            int[] hints = new int[PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length];
-            hints = PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString());
+            int[] hints = PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString());
             for (int i = 0; i < hints.Length; i++)
             {
                 secilecekler.Remove(hints[i]);
@@ -258,7 +257,7 @@ public class GameEngine : MonoBehaviour
             print(middle);
             for (int i = 1; i < Word.Length + 1; i++)
             {
-                GameObject slot = Instantiate(EmptyLetter, LayerWord.position, Quaternion.identity) as GameObject;
+                GameObject slot = Instantiate(EmptyLetter, LayerWord.position, Quaternion.identity);
                 slot.transform.parent = LayerWord.transform;
                 slot.transform.localScale = new Vector3(1, 1, 1);
                 slot.transform.localPosition = new Vector3((i - middle) * 65, 0, 0);
@@ -268,14 +267,14 @@ public class GameEngine : MonoBehaviour
         }
         else
         {
-            float middle = (((Word.Length + 1) * 1f) / 2f);
+            float middle = (Word.Length + 1) / 2f;
             print(middle);
             for (int i = 1; i < Word.Length + 1; i++)
             {
-                GameObject slot = Instantiate(EmptyLetter, LayerWord.position, Quaternion.identity) as GameObject;
+                GameObject slot = Instantiate(EmptyLetter, LayerWord.position, Quaternion.identity);
                 slot.transform.parent = LayerWord.transform;
                 slot.transform.localScale = new Vector3(1, 1, 1);
-                slot.transform.localPosition = new Vector3(((i * 1f) - middle) * 65, 0, 0);
+                slot.transform.localPosition = new Vector3((i - middle) * 65, 0, 0);
                 WordVisual.Add(slot);
                 slot.GetComponent<Harf>().id = i - 1;
             }
@@ -471,19 +470,17 @@ public class GameEngine : MonoBehaviour
     public void CheckForHelps()
     {
         print(stage.ToString() + kelime.ToString());
-        ipucu = new int[PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length];
         ipucu = PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString());
         if (PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length > 0)
         {
-            int[] hints = new int[PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString()).Length];
-            hints = PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString());
+            int[] hints = PlayerPrefsX.GetIntArray(stage.ToString() + kelime.ToString());
             for (int i = 0; i < hints.Length; i++)
             {
                 if (WordVisual[hints[i]].transform.childCount > 1)
                 {
                     continue;
                 }
-                GameObject helper = Instantiate(HelperLetter, WordVisual[hints[i]].transform.position, Quaternion.identity) as GameObject;
+                GameObject helper = Instantiate(HelperLetter, WordVisual[hints[i]].transform.position, Quaternion.identity);
                 helper.transform.parent = WordVisual[hints[i]].transform;
                 helper.transform.localScale = new Vector3(1, 1, 1);
                 helper.transform.GetChild(0).gameObject.GetComponent<Text>().text = keyword[hints[i]];

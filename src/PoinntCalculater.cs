@@ -45,7 +45,7 @@ public class PoinntCalculater : MonoBehaviour
     public void Zamanla(int harfsayisi,int lvl)
     {
         zorluk = lvl;
-        timerstart = harfsayisi * 1f * 1f * 4f;
+        timerstart = harfsayisi * 4f;
         timer = timerstart;
     }
     public void OdulluReklam()
@@ -64,7 +64,7 @@ public class PoinntCalculater : MonoBehaviour
 
         totalpuan.text = PlayerPrefs.GetInt("pts").ToString();
         GameObject kopya = Instantiate(puanyazar.gameObject, puanyazar.transform.position, 
-            puanyazar.transform.rotation, puanyazar.transform.parent) as GameObject;
+            puanyazar.transform.rotation, puanyazar.transform.parent);
         kopya.AddComponent<puanyokol>();
     }
     // Update is called once per frame
